@@ -1,0 +1,12 @@
+namespace ChartboostSDK {
+    /// <summary>
+    /// Numbering starts at 1, so a default zero value matches no member.
+    /// </summary>
+    public enum CBLevelType {
+        HIGHEST_LEVEL_REACHED = 1,
+        CURRENT_AREA = 2,
+        CHARACTER_LEVEL = 3,
+        OTHER_SEQUENTIAL = 4,
+        OTHER_NONSEQUENTIAL = 5
+    }
+}

@@ -1,0 +1,8 @@
+namespace GoogleMobileAds.Api {
+    public enum NativeAdType {
+        /// <summary>
+        /// This is the only member, and it is also the default value.
+        /// </summary>
+        CustomTemplate = 0
+    }
+}

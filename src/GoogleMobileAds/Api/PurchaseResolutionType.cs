@@ -1,0 +1,11 @@
+namespace GoogleMobileAds.Api {
+    /// <summary>
+    /// Failure is zero, so an unset resolution reads as a failure.
+    /// </summary>
+    public enum PurchaseResolutionType {
+        Failure = 0,
+        Success = 1,
+        Cancelled = 2,
+        InvalidProduct = 3
+    }
+}

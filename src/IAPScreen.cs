@@ -1,0 +1,7 @@
+using DynamicUI;
+using Analytics;
+using UnityEngine;
+
+public class IAPScreen : DUIPanel
+{
+}
