@@ -116,7 +116,7 @@ public class ContinueMenu : DUIPanel
     {
         StopAllCoroutines();
         HideWithAnimation();
-        Game.onGameOver();
+        Game.onGameOver.Invoke();
     }
 
     void RearrangeButtons()

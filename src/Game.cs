@@ -728,7 +728,7 @@ public class Game : MonoBehaviour
 
     public static bool IsShapeLocked(int index)
     {
-        return userData.shapesLockData[index];
+        return !userData.shapesLockData[index];
     }
 
     public static void ScoreNewRecord(int record)

@@ -128,6 +128,9 @@ public class GameOverScreen : DUIPanel
         elements.achievementsButton.onClick.AddListener(OnAchievementPressed);
 
         giftButton.onClick.AddListener(OnGiftPressed);
+
+        twitterButton.onClick.AddListener(Game.instance.OpenTwitter);
+        rateUsIAPButton.GetComponent<Button>().onClick.AddListener(OnRateUsPressed);
     }
 
     void OnSettingsClicked()
@@ -558,6 +561,7 @@ public class GameOverScreen : DUIPanel
         }
 
         m_visibleButton.gameObject.SetActive(true);
+        giftButton.gameObject.SetActive(Game.IsGiftReady());
 
         elements.coinText.text = Game.userData.coins.ToString();
         Game.UI.shapeSelector.MoveTo(Game.userData.currentShape);

@@ -26,6 +26,7 @@ public class GooglePlayServices : MonoBehaviour
         PlayGamesPlatform.Activate();
 
         Social.localUser.Authenticate((bool success) => {
+            OnLoggedIn(success);
             if (success) {
             }
             else {

@@ -57,6 +57,21 @@ public class HighscoreFlag : MonoBehaviour
 
     void Update()
     {
+        if (m_placed || !anim.isPlaying)
+            return;
+
+        float t = anim.Step(Time.deltaTime);
+        m_transform.position = Vector3.Lerp(m_dropPos, m_targetPos, t);
+        m_transform.eulerAngles += Vector3.up * (rotationSpeed * Time.deltaTime);
+
+        float scale = scaleAnim.Step(Time.deltaTime);
+        flagRoot.localScale = Vector3.one * scale;
+
+        if (!anim.isPlaying)
+        {
+            m_placed = true;
+            onPlace();
+        }
     }
 
     public void SetText(int score, float dir)
@@ -66,9 +81,22 @@ public class HighscoreFlag : MonoBehaviour
 
     public void Drop()
     {
+        dropped = true;
+        foreach (var body in m_bodies)
+        {
+            body.body.isKinematic = false;
+        }
     }
 
     public void Place(Vector3 point, Vector3 euler, Action onPlace)
     {
+        this.onPlace = onPlace;
+        m_targetPos = point;
+        m_dropPos = point + Vector3.up * dropHeight;
+        m_transform.position = m_dropPos;
+        m_transform.eulerAngles = euler;
+        m_placed = false;
+        anim.Play();
+        scaleAnim.Play();
     }
 }

@@ -71,6 +71,8 @@ private int cointCount = 10;
 				coinPositions = new Vector2[cointCount];
 				coinTimers = new float[cointCount];
 				coinSpeeds = new float[cointCount];
+				claimButton.GetComponent<Button>().onClick.AddListener(Claim);
+				closeButton.GetComponent<Button>().onClick.AddListener(Close);
 				gameObject.SetActive(false);
 		}
 

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace HandyUtilities
+{
+    public class Number3D : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour
+{
+    public int cost;
+    public bool dead;
+}

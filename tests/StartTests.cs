@@ -1,0 +1,34 @@
+using UnityEngine;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void StartShowsTheIntroAndDailyRewardThenLoadsTheSave()
+    {
+        string log = Play.Log();
+        Play.Start();
+        string look = Play.Run("look");
+        Assert.Contains("UI/Title: TITLE", look);
+        Assert.Contains("button UI/StartPanel/Play", look);
+        Assert.Contains("button UI/MuteToggle", look);
+        Assert.Contains("UI/DailyReward/Day1/dayText: DAY 1", look);
+        Assert.Contains("UI/DailyReward/Day4/coinText: 80", look);
+        Assert.Contains("button UI/DailyReward/Claim", look);
+        Assert.Contains("UI/DailyReward/Coins: 10", look);
+        Assert.Contains("camera background RGBA(0.160, 0.180, 0.300, 1.000)", look);
+
+        Play.Restart();
+        look = Play.Run("look");
+        Assert.DoesNotContain("button UI/DailyReward/Claim", look);
+        Assert.Contains("UI/DailyReward/Timer/Hours: 23", look);
+    }
+
+    [Fact]
+    public void AMistypedButtonIsReportedAndTheGameGoesOn()
+    {
+        Play.Start();
+        Assert.Equal("there is no such button: nothing/here\n", Play.Run("click nothing/here"));
+        Assert.Contains("button UI/StartPanel/Play", Play.Run("look"));
+    }
+}
