@@ -41,6 +41,7 @@ public static class Scene
         Set(game, "m_controller", g.GetComponent<Controller>());
         Set(game, "m_soundManager", g.GetComponent<SoundManager>());
         game.eventSystem = events;
+        game.m_characterPrice = 100;
         g.GetComponent<Purchaser>().products.Add(new Purchaser.Product { ProductID = game.removeAdsProductID });
 
         Theme theme = new Theme();
@@ -70,7 +71,7 @@ public static class Scene
             GameObject prefab = new GameObject("Unicycle" + i);
             prefab.SetActive(false);
             Unicycle cycle = prefab.AddComponent<Unicycle>();
-            cycle.cost = i == 0 ? 0 : 100;
+            cycle.cost = i * 100;
             Node(prefab.transform, "Frame", typeof(Frame)).GetComponent<Frame>().cycle = cycle;
             shapes.Add(new Shape { player = cycle });
         }

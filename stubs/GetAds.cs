@@ -65,7 +65,7 @@ namespace GetAds
     {
         static AdHTTPService s_instance;
 
-        public bool autoPopup = true;
+        public bool autoPopup;
         public bool reviewButton = true;
 
         public static AdHTTPService SharedInstance()

@@ -72,9 +72,9 @@ public class GameOverTests
     [Fact]
     public void TheEarnVideoPaysThroughTheAdService()
     {
-        GameOver(d => d.coins = 0);
+        GameOver();
         Play.Run("click UI/GameOver/Earn", "wait 3");
-        Assert.Equal(100, Game.coins);
+        Assert.Equal(110, Game.coins);
     }
 
     [Fact]

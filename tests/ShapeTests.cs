@@ -5,7 +5,7 @@ public class ShapeTests
     [Fact]
     public void UnlockingTakesThePriceAndChoosesTheShape()
     {
-        Play.Start(d => { d.completedTutorial = true; d.coins = 150; });
+        Play.Start(d => { d.completedTutorial = true; d.coins = 250; });
         Assert.False(Game.IsShapeLocked(0));
         Assert.True(Game.IsShapeLocked(1));
         Assert.Same(Game.shapes[0].spawnedPlayer, Game.controller.player);
@@ -14,8 +14,8 @@ public class ShapeTests
         Assert.Same(Game.shapes[0].spawnedPlayer, Game.controller.player);
 
         Play.Run("click UI/GameOver/Unlock");
-        Assert.Equal(50, Game.coins);
         Shape shape = Game.shapes.Find(s => s.index > 0 && s.unlocked);
+        Assert.Equal(250 - shape.spawnedPlayer.cost, Game.coins);
         Assert.False(Game.IsShapeLocked(shape));
         Assert.Same(shape.spawnedPlayer, Game.controller.player);
         Assert.False(Game.shapes[0].spawnedPlayer.gameObject.activeSelf);
@@ -30,16 +30,16 @@ public class ShapeTests
     [Fact]
     public void TooFewCoinsOpenTheShopAndAllUnlockedHidesTheButton()
     {
-        Play.Start(d => { d.completedTutorial = true; d.coins = 50; });
+        Play.Start(d => { d.completedTutorial = true; d.coins = 150; d.shapesLockData = new bool[] { true, true, false }; });
         Play.RunUntilCrash();
         Play.Run("click UI/GameOver/Unlock");
-        Assert.Equal(50, Game.coins);
-        Assert.True(Game.IsShapeLocked(1) && Game.IsShapeLocked(2));
+        Assert.Equal(150, Game.coins);
+        Assert.True(Game.IsShapeLocked(2));
         Assert.True(Game.UI.iapScreen.isVisible);
         Play.Run("click UI/IAP/Close", "wait 1");
         Assert.False(Game.UI.iapScreen.gameObject.activeSelf);
 
-        Play.Start(d => { d.completedTutorial = true; d.coins = 50; d.shapesLockData = new bool[] { true, true, true }; });
+        Play.Start(d => { d.completedTutorial = true; d.coins = 150; d.shapesLockData = new bool[] { true, true, true }; });
         Play.RunUntilCrash();
         Assert.DoesNotContain("Unlock", Play.Run("look"));
     }

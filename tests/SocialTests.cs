@@ -7,35 +7,35 @@ public class SocialTests
     [Fact]
     public void TheFacebookRewardIsPaidOnceAndSaved()
     {
-        AdHTTPService.SharedInstance().autoPopup = false;
+        Play.Start(d => d.completedTutorial = true);
+        Play.RunUntilCrash();
+        Assert.Contains("Opening URL: " + Game.instance.faceBookPage, Play.Log("click UI/GameOver/Social/Facebook"));
+        Assert.Contains("UI/Dialog/Message: Thank you", Play.Run("wait 1", "look"));
+        Assert.Equal(110, Game.coins);
+        Assert.Contains("\"likedOnFacebook\":true", Play.Saved());
+        Assert.DoesNotContain("Facebook", Play.Run("look"));
+        Play.Restart();
+        Play.RunUntilCrash();
+        Assert.DoesNotContain("Facebook", Play.Run("look"));
+    }
+
+    [Fact]
+    public void TwitterIsFollowedOnceWithOneGiftWhereTheAdServerAllowsIt()
+    {
+        AdHTTPService.SharedInstance().autoPopup = true;
         try
         {
             Play.Start(d => d.completedTutorial = true);
             Play.RunUntilCrash();
-            Assert.Contains("Opening URL: " + Game.instance.faceBookPage, Play.Log("click UI/GameOver/Social/Facebook"));
-            Assert.Contains("UI/Dialog/Message: Thank you", Play.Run("wait 1", "look"));
+            Play.Run("click UI/GameOver/Social/Twitter", "wait 3");
+            Assert.Contains("Opening URL: " + Game.instance.twitterPage, Play.Log("click UI/GameOver/Social/Twitter", "wait 3"));
+            Assert.True(Game.userData.followedOnTwitter);
             Assert.Equal(110, Game.coins);
-            Assert.Contains("\"likedOnFacebook\":true", Play.Saved());
-            Assert.DoesNotContain("Facebook", Play.Run("look"));
-            Play.Restart();
-            Play.RunUntilCrash();
-            Assert.DoesNotContain("Facebook", Play.Run("look"));
         }
         finally
         {
-            AdHTTPService.SharedInstance().autoPopup = true;
+            AdHTTPService.SharedInstance().autoPopup = false;
         }
-    }
-
-    [Fact]
-    public void TwitterIsFollowedOnceWithOneGift()
-    {
-        Play.Start(d => d.completedTutorial = true);
-        Play.RunUntilCrash();
-        Play.Run("click UI/GameOver/Social/Twitter", "wait 3");
-        Assert.Contains("Opening URL: " + Game.instance.twitterPage, Play.Log("click UI/GameOver/Social/Twitter", "wait 3"));
-        Assert.True(Game.userData.followedOnTwitter);
-        Assert.Equal(110, Game.coins);
     }
 
     [Fact]
