@@ -94,7 +94,6 @@ namespace UnityEngine
     // No sound device here: the source keeps its state.
     public sealed class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public float volume = 1f;
         public bool mute;
         public bool isPlaying { get; private set; }

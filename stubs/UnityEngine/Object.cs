@@ -301,7 +301,7 @@ namespace UnityEngine
         public Vector3 eulerAngles;
         public Vector3 localScale = Vector3.one;
 
-        public Transform parent { get { return m_parent; } set { SetParent(value); } }
+        public Transform parent { get { return m_parent; } }
 
         public int childCount { get { return m_children.Count; } }
 

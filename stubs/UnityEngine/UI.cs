@@ -19,8 +19,6 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) { m_calls.Add(call); }
 
-        public void RemoveListener(UnityAction call) { m_calls.Remove(call); }
-
         public void Invoke()
         {
             foreach (UnityAction call in m_calls.ToArray())
@@ -33,8 +31,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> m_calls = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) { m_calls.Add(call); }
-
-        public void RemoveListener(UnityAction<T0> call) { m_calls.Remove(call); }
 
         public void Invoke(T0 arg0)
         {
