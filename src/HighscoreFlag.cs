@@ -57,7 +57,7 @@ public class HighscoreFlag : MonoBehaviour
 
     void Update()
     {
-        if (m_placed || !anim.isPlaying)
+        if (!anim.isPlaying)
             return;
 
         float t = anim.Step(Time.deltaTime);
