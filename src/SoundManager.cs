@@ -28,6 +28,7 @@ public class SoundManager : MonoBehaviour
 
     public void PlaySlide()
     {
+        StopAllCoroutines();
         for (int i = 1; i < layers.Length; i++)
         {
             layers[i].volume = 1f;

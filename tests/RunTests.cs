@@ -28,6 +28,18 @@ public class RunTests
     }
 
     [Fact]
+    public void AQuickReplayKeepsTheMusicAndSlideSound()
+    {
+        Play.Start(d => d.completedTutorial = true);
+        Play.Run("click UI/StartPanel/Play", "crash", "wait 2", "click UI/GameOver/Play", "wait 6");
+        for (int i = 1; i <= 2; i++)
+        {
+            Assert.True(Game.sound.layers[i].isPlaying);
+            Assert.Equal(1f, Game.sound.layers[i].volume);
+        }
+    }
+
+    [Fact]
     public void TheContinueOfferComesFromLevelFourOnAndGivesUpByItself()
     {
         Play.Start(d => { d.completedTutorial = true; d.currentLevel = 5; });
