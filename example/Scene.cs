@@ -94,7 +94,7 @@ public static class Scene
         m.startPanel = Node(ui, "StartPanel");
         m.startButton = Btn(m.startPanel.transform, "Play");
         m.muteToggle = Toggle(ui, "MuteToggle");
-        m.introModeText = Label(ui, "Mode", "LEVEL MODE");
+        m.introModeText = Label(m.startPanel.transform, "Mode", "LEVEL MODE");
         m.attemptsText = Label(ui, "Tries", "");
         m.attemptsText.gameObject.SetActive(false);
         m.endlessPositiveMessages = new string[] { "GREAT RUN!", "NEW BEST!" };

@@ -34,6 +34,7 @@ public class UIManager : MonoBehaviour
         // The intro's and the settings' mute toggles mute as the game over screen's does.
         muteToggle.Init();
         muteToggle.SetStateImmediatedly(Game.userData.mute);
+        introModeText.text = Local.Localize(Game.userData.endlessMode ? "ENDLESS MODE" : "LEVEL MODE");
         UnityAction<bool> mute = m =>
         {
             gameOverScreen.elements.muteToggle.SetStateImmediatedly(m);

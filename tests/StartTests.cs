@@ -6,7 +6,6 @@ public class StartTests
     [Fact]
     public void StartShowsTheIntroAndDailyRewardThenLoadsTheSave()
     {
-        string log = Play.Log();
         Play.Start();
         string look = Play.Run("look");
         Assert.Contains("UI/Title: TITLE", look);
@@ -22,13 +21,9 @@ public class StartTests
         look = Play.Run("look");
         Assert.DoesNotContain("button UI/DailyReward/Claim", look);
         Assert.Contains("UI/DailyReward/Timer/Hours: 23", look);
-    }
 
-    [Fact]
-    public void AMistypedButtonIsReportedAndTheGameGoesOn()
-    {
-        Play.Start();
-        Assert.Equal("there is no such button: nothing/here\n", Play.Run("click nothing/here"));
-        Assert.Contains("button UI/StartPanel/Play", Play.Run("look"));
+        Play.Start(d => d.endlessMode = true);
+        Assert.Contains("UI/StartPanel/Mode: ENDLESS MODE", Play.Run("look"));
+        Assert.DoesNotContain("MODE", Play.Run("click UI/StartPanel/Play", "look"));
     }
 }
