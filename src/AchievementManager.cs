@@ -5,14 +5,14 @@ using UnityEngine;
 /// </summary>
 public class AchievementManager : MonoBehaviour
 {
-    static readonly int[] s_attempts = { 50, 100, 250, 500, 1000, 5000 };
-    static readonly string[] s_attemptIds =
+    static readonly int[] m_attempts = { 50, 100, 250, 500, 1000, 5000 };
+    static readonly string[] m_attemptIds =
     {
         GPGSIds.achievement_attempt_50, GPGSIds.achievement_attempt_100, GPGSIds.achievement_attempt_250,
         GPGSIds.achievement_attempt_500, GPGSIds.achievement_attempt_1000, GPGSIds.achievement_attempt_5000
     };
-    static readonly int[] s_levels = { 10, 25, 50, 75, 100, 150 };
-    static readonly string[] s_levelIds =
+    static readonly int[] m_levels = { 10, 25, 50, 75, 100, 150 };
+    static readonly string[] m_levelIds =
     {
         GPGSIds.achievement_level_10, GPGSIds.achievement_level_25, GPGSIds.achievement_level_50,
         GPGSIds.achievement_level_75, GPGSIds.achievement_level_100, GPGSIds.achievement_level_150
@@ -20,12 +20,12 @@ public class AchievementManager : MonoBehaviour
 
     public void ReportAttempts(int count)
     {
-        Unlock(count, s_attempts, s_attemptIds);
+        Unlock(count, m_attempts, m_attemptIds);
     }
 
     public void ReportLevel(int level)
     {
-        Unlock(level, s_levels, s_levelIds);
+        Unlock(level, m_levels, m_levelIds);
         Social.ReportScore(level, GPGSIds.leaderboard_level_leaderboard, OnReported);
     }
 

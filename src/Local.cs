@@ -17,19 +17,19 @@ public class Local : MonoBehaviour
 
     public List<Entry> table = new List<Entry>();
 
-    private static Dictionary<string, string> s_table = new Dictionary<string, string>();
+    private static Dictionary<string, string> m_table = new Dictionary<string, string>();
 
     public void Init()
     {
-        s_table = new Dictionary<string, string>();
+        m_table = new Dictionary<string, string>();
         foreach (Entry e in table)
-            s_table[e.key] = e.text;
+            m_table[e.key] = e.text;
     }
 
     public static string Localize(string key)
     {
         string text;
-        return key != null && s_table.TryGetValue(key, out text) ? text : key;
+        return key != null && m_table.TryGetValue(key, out text) ? text : key;
     }
 
     public static void LocalizeAll()

@@ -85,23 +85,16 @@ namespace GooglePlayGames.BasicApi
 {
     public struct PlayGamesClientConfiguration
     {
-        public bool savedGames;
-
         public class Builder
         {
-            bool m_savedGames;
-
             public Builder EnableSavedGames()
             {
-                m_savedGames = true;
                 return this;
             }
 
             public PlayGamesClientConfiguration Build()
             {
-                PlayGamesClientConfiguration c = new PlayGamesClientConfiguration();
-                c.savedGames = m_savedGames;
-                return c;
+                return new PlayGamesClientConfiguration();
             }
         }
     }

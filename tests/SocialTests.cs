@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using GetAds;
 using UnityEngine;
 using Xunit;
@@ -59,7 +61,8 @@ public class SocialTests
     public void SignInRaisesItsEventAndTheButtonsSignInFirst()
     {
         int succeeded = 0, failed = 0;
-        Host.Load(Play.folder + "-signin");
+        string folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        Host.Load(folder);
         GooglePlayServices.onSuccessfullyLoggedIn += () => succeeded++;
         GooglePlayServices.onLoginFailed += () => failed++;
         Application.internetReachability = NetworkReachability.NotReachable;
@@ -72,7 +75,7 @@ public class SocialTests
         GooglePlayServices.ShowAchievementUI();
         Assert.True(GooglePlayServices.isLoggedIn);
 
-        Host.Load(Play.folder + "-signin");
+        Host.Load(folder);
         GooglePlayServices.onSuccessfullyLoggedIn += () => succeeded++;
         Host.Activate(Scene.Build());
         Assert.Equal(1, succeeded);

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace HandyUtilities
@@ -11,11 +10,6 @@ namespace HandyUtilities
         public static T Random<T>(this T[] array)
         {
             return array[UnityEngine.Random.Range(0, array.Length)];
-        }
-
-        public static T Random<T>(this List<T> list)
-        {
-            return list[UnityEngine.Random.Range(0, list.Count)];
         }
 
         public static Color SetAlpha(this Color color, float alpha)
