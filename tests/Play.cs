@@ -11,9 +11,15 @@ static class Play
 {
     public static string folder;
 
+    // A data folder of its own for each start.
+    public static string NewFolder()
+    {
+        return Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+    }
+
     public static void Start(Action<Game.UserData> save = null)
     {
-        folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        folder = NewFolder();
         Host.Load(folder);
         if (save != null)
         {

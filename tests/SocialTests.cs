@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using GetAds;
 using UnityEngine;
 using Xunit;
@@ -61,7 +59,7 @@ public class SocialTests
     public void SignInRaisesItsEventAndTheButtonsSignInFirst()
     {
         int succeeded = 0, failed = 0;
-        string folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        string folder = Play.NewFolder();
         Host.Load(folder);
         GooglePlayServices.onSuccessfullyLoggedIn += () => succeeded++;
         GooglePlayServices.onLoginFailed += () => failed++;
