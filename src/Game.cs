@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 using HandyUtilities;
@@ -559,9 +560,19 @@ public class Game : MonoBehaviour
 
     public static bool IsGiftReady()
     {
-        DateTime dt = DateTime.Parse(m_instance.m_userData.lastTimeGiftWasRecieved);
+        DateTime dt = ParseSavedTime(m_instance.m_userData.lastTimeGiftWasRecieved);
         DateTime dtNow = DateTime.Now;
         return (dtNow - dt).TotalHours >= 6;
+    }
+
+    // Saved times are written in the invariant culture, so a save outlives a change of the
+    // device's language; a save from before that holds the device's own format.
+    static DateTime ParseSavedTime(string time)
+    {
+        DateTime parsed;
+        if (DateTime.TryParse(time, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsed))
+            return parsed;
+        return DateTime.Parse(time);
     }
 
     public static void LoadSave()
@@ -577,7 +588,7 @@ public class Game : MonoBehaviour
         }
         if(string.IsNullOrEmpty(m_instance.m_userData.lastTimeGiftWasRecieved))
         {
-            m_instance.m_userData.lastTimeGiftWasRecieved = (DateTime.Now - new TimeSpan(7,0,0)).ToString();
+            m_instance.m_userData.lastTimeGiftWasRecieved = (DateTime.Now - new TimeSpan(7,0,0)).ToString(CultureInfo.InvariantCulture);
         }
 
         if (userData.shapesLockData.Length != shapes.Count)
@@ -598,10 +609,10 @@ public class Game : MonoBehaviour
 
         if (string.IsNullOrEmpty(userData.lastTimePlayed))
         {
-            userData.lastTimePlayed = DateTime.Now.ToString();
+            userData.lastTimePlayed = DateTime.Now.ToString(CultureInfo.InvariantCulture);
         }
 
-        DateTime lastPlayed = DateTime.Parse(userData.lastTimePlayed);
+        DateTime lastPlayed = ParseSavedTime(userData.lastTimePlayed);
         bool isNewDay = (DateTime.Now - lastPlayed).TotalHours >= 24 && (DateTime.Now - lastPlayed).TotalHours < 36;
         if(userData.dayPlayedInARow == 0)
         {
@@ -640,7 +651,7 @@ public class Game : MonoBehaviour
 
         }
 
-        userData.lastTimePlayed = DateTime.Now.ToString();
+        userData.lastTimePlayed = DateTime.Now.ToString(CultureInfo.InvariantCulture);
 
         SaveGame();
 

@@ -5,6 +5,7 @@ using HandyUtilities;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -306,7 +307,7 @@ public class GameOverScreen : DUIPanel
         giftButton.gameObject.SetActive(false);
 
         yield return null;
-        Game.userData.lastTimeGiftWasRecieved = DateTime.Now.ToString();
+        Game.userData.lastTimeGiftWasRecieved = DateTime.Now.ToString(CultureInfo.InvariantCulture);
 
         elements.rewardText.text = watchAdReward.ToString(); 
 

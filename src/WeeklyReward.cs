@@ -4,6 +4,7 @@ using GoogleMobileAds.Api;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Daily reward panel: shows a window of day toggles, counts down to the next claim, and flies
@@ -200,8 +201,8 @@ private int cointCount = 10;
 		{
         Game.sound.Play(Game.sound.coinAnimation);
         yield return null;	
-				// This stores local time as a string.
-				Game.userData.lastTimeGiftWasRecieved = DateTime.Now.ToString ();
+				// This stores local time as a string, in the invariant culture that Game reads it in.
+				Game.userData.lastTimeGiftWasRecieved = DateTime.Now.ToString (CultureInfo.InvariantCulture);
 				Vector3 coinStartPoint = transform.position;
 				Vector3 coinEndPoint = coinIcon.position;
 

@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -25,5 +27,27 @@ public class StartTests
         Play.Start(d => d.endlessMode = true);
         Assert.Contains("UI/StartPanel/Mode: ENDLESS MODE", Play.Run("look"));
         Assert.DoesNotContain("MODE", Play.Run("click UI/StartPanel/Play", "look"));
+    }
+
+    [Fact]
+    public void ASaveOutlivesAChangeOfTheDevicesLanguage()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            Play.Start();
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            Play.Restart();
+            Assert.Contains("UI/DailyReward/Timer/Hours: 23", Play.Run("look"));
+
+            // A save from before the times were kept in one format holds the device's own.
+            Play.Start(d => { d.dayPlayedInARow = 1; d.lastTimePlayed = DateTime.Now.AddHours(-1).ToString(); });
+            Assert.Contains("UI/DailyReward/Timer/Hours: 22", Play.Run("look"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 }
