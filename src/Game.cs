@@ -392,7 +392,7 @@ public class Game : MonoBehaviour
         if(aux.Count > 0)
         {
             Shape s = aux[UnityEngine.Random.Range(0, aux.Count)];
-            UnlockShape(s);
+            s = UnlockShape(s);
             return s;
         }
         else

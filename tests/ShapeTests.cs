@@ -36,6 +36,7 @@ public class ShapeTests
         Assert.Equal(150, Game.coins);
         Assert.True(Game.IsShapeLocked(2));
         Assert.True(Game.UI.iapScreen.isVisible);
+        Assert.Null(Game.UnlockRandomShape());
         Play.Run("click UI/IAP/Close", "wait 1");
         Assert.False(Game.UI.iapScreen.gameObject.activeSelf);
 
