@@ -130,7 +130,7 @@ private int cointCount = 10;
 					timer = new TimeSpan (24, 0, 0);
 					SetTimer();
 					currentToggle.transform.FindChild ("check").gameObject.SetActive(true);
-					InvokeRepeating("SetTimer", 0f, 1f);
+					InvokeRepeating("SetTimer", 1f, 1f);
 					timers.SetActive(true);
 				}
 				// This is logged on every call, claimable or not.
@@ -180,6 +180,7 @@ private int cointCount = 10;
 						yield return null;
 				}
         CancelInvoke();
+        closing = false;
         gameObject.SetActive(false);
 		}
 
