@@ -224,8 +224,8 @@ public class GameOverScreen : DUIPanel
 
         m_visibleButton.localScale = new Vector3(val, val, val);
 
-        if (m_earnAnimT >= 180f)
-            m_earnAnimT = 0;
+        if (m_earnAnimT >= Mathf.PI * 2f)
+            m_earnAnimT -= Mathf.PI * 2f;
     }
 
     public void SetVisibleButton(RectTransform rect)
@@ -309,7 +309,7 @@ public class GameOverScreen : DUIPanel
         yield return null;
         Game.userData.lastTimeGiftWasRecieved = DateTime.Now.ToString(CultureInfo.InvariantCulture);
 
-        elements.rewardText.text = watchAdReward.ToString(); 
+        elements.rewardText.text = total.ToString(); 
 
         elements.rewardPanel.gameObject.SetActive(true);
 
