@@ -619,7 +619,7 @@ public class Game : MonoBehaviour
             userData.dayPlayedInARow = 0;
             isNewDay = true;
         }
-        if (userData.dayPlayedInARow >= 7)
+        if (userData.dayPlayedInARow >= 7 && isNewDay)
         {
             userData.dayPlayedInARow = 0;
         }

@@ -42,6 +42,11 @@ public class DailyRewardTests
         Assert.Contains("UI/DailyReward/Day1/dayText: DAY 1", look);
         Assert.DoesNotContain("button UI/DailyReward/Claim", look);
         Assert.Contains("button UI/DailyReward/Claim", Play.Run("wait 1.1", "look"));
+
+        // The week starts again only on the next day, not on each start of the seventh.
+        Play.Start(d => { d.dayPlayedInARow = 7; d.lastTimePlayed = DateTime.Now.AddHours(-1).ToString(); });
+        Play.Restart();
+        Assert.DoesNotContain("button UI/DailyReward/Claim", Play.Run("look"));
     }
 
     [Fact]
