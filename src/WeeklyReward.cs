@@ -28,8 +28,7 @@ public class WeeklyReward : MonoBehaviour
 		private bool readyToReward;
 		public GameObject claimButton;
 		public GameObject closeButton;
-		private int
-				d;
+		private int day;
 		public Text levelText;
 		public Text coinTextRB;
 		public Text mins;
@@ -37,7 +36,6 @@ public class WeeklyReward : MonoBehaviour
 		public Text hours;
 		public GameObject timers;
 		private GameObject currentToggle;
-		private int dayz;
 private int cointCount = 10;
     private TimeSpan timer;
     private void SetTimer()
@@ -45,7 +43,7 @@ private int cointCount = 10;
         // The countdown has run past zero, so the panel is shown again in its claimable state and
         // the repeating tick stops.
         if (timer.Seconds < 0) {
-				Show (dayz, true, new TimeSpan (24, 0, 0));
+				Show (day, true, new TimeSpan (24, 0, 0));
             CancelInvoke();
             return;
         }
@@ -64,7 +62,7 @@ private int cointCount = 10;
 		{
 			coins = new RectTransform[cointCount];
 				for (int i = 0; i < cointCount; i++) {
-						coins [i] = Instantiate (coinIcon) as RectTransform;
+						coins [i] = Instantiate (coinIcon);
 						coins [i].gameObject.SetActive (false);
 						coins [i].SetParent (transform);
 				}
@@ -77,14 +75,13 @@ private int cointCount = 10;
 				gameObject.SetActive(false);
 		}
 
-		public void Show (int days, bool reward25, TimeSpan timeTillNext)
+		public void Show (int days, bool claimable, TimeSpan timeTillNext)
 		{
-			dayz = days;
-			timers.SetActive (!reward25);
+			timers.SetActive (!claimable);
 			timer = timeTillNext;
 			levelText.text = Game.userData.endlessMode? Local.Localize ("BEST")+" "+ Game.userData.highscore.ToString(): Local.Localize ("LEVEL")+" "+Game.userData.currentLevel.ToString();
 			coinTextRB.text = Game.userData.coins.ToString();
-			readyToReward = reward25;
+			readyToReward = claimable;
         gameObject.SetActive(true);
 			// The countdown runs only while nothing can be claimed.
 			if(!readyToReward)
@@ -92,22 +89,22 @@ private int cointCount = 10;
 				// This sets the first day on the toggles. For days 2 the toggles start at DAY 2;
 				// for days 6 they start at DAY 4.
 				int firstday = days < 4 ? days : 4;
-				d = days;
+				day = days;
 				for (int i = 0; i < toggles.Length; i++) {
 						GameObject toggle = toggles [i];
-						Transform r = toggle.transform.FindChild ("check");
+						Transform check = toggle.transform.FindChild ("check");
 						Text dayT = toggle.transform.FindChild ("dayText").GetComponent<Text> ();
 						Text coinT = toggle.transform.FindChild ("coinText").GetComponent<Text> ();
 						dayT.text = "DAY " + (firstday + i);
 						// Toggles up to and including the current day count as reached.
 						bool enable = firstday + i < days + 1;
-						coinT.text = string.Format ("{0}", GetRewardAmount (firstday + i));
+						coinT.text = GetRewardAmount (firstday + i).ToString ();
 						toggle.transform.FindChild ("blue").gameObject.SetActive(!enable);
 						toggle.transform.FindChild ("pink").gameObject.SetActive (enable);
 						// This ends on the last reached toggle, which Claim marks.
 						if (enable)
 							currentToggle = toggle;
-						r.gameObject.SetActive (firstday + i < days + 1);
+						check.gameObject.SetActive (enable);
 				}
 
 				// A claimable day shows no check until Claim is called.
@@ -123,7 +120,7 @@ private int cointCount = 10;
 			// The flag makes repeated taps pay out only once.
 			if (readyToReward) {
 				Game.sound.Play(Game.sound.coin1);
-					Reward (GetRewardAmount (d));
+					Reward (GetRewardAmount (day));
 					readyToReward = false;
 					claimButton.SetActive (false);
 					closeButton.SetActive(true);
@@ -227,7 +224,7 @@ private int cointCount = 10;
 						t += Time.deltaTime * 3;
 						for (int i = 0; i < cointCount; i++) {
 								RectTransform coin = coins [i];
-								Vector3 targetPosition = (Vector3)coinPositions [i];
+								Vector3 targetPosition = coinPositions [i];
 								coin.position = Vector3.Lerp (coin.position, targetPosition, t);
 						}
 						yield return null;
