@@ -7,7 +7,7 @@ public class Frame : MonoBehaviour
 
     void OnCollisionEnter(Collision c)
     {
-        Debug.Log(string.Format("{0}",c));
+        Debug.Log(c);
         if(c.gameObject.layer == LayerMask.NameToLayer("Rope") || c.gameObject.layer == LayerMask.NameToLayer("Ground"))
         {
             cycle.Crash();

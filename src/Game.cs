@@ -391,9 +391,7 @@ public class Game : MonoBehaviour
         MonoSingleton<Flurry>.Instance.LogEvent("Shape_Uncloked_Event", new Dictionary<string, string>() { { "Random_Shape_Unlocked", "Total_Shaped_Unlocked" } });
         if(aux.Count > 0)
         {
-            Shape s = aux[UnityEngine.Random.Range(0, aux.Count)];
-            s = UnlockShape(s);
-            return s;
+            return UnlockShape(aux[UnityEngine.Random.Range(0, aux.Count)]);
         }
         else
         {
@@ -561,8 +559,7 @@ public class Game : MonoBehaviour
     public static bool IsGiftReady()
     {
         DateTime dt = ParseSavedTime(m_instance.m_userData.lastTimeGiftWasRecieved);
-        DateTime dtNow = DateTime.Now;
-        return (dtNow - dt).TotalHours >= 6;
+        return (DateTime.Now - dt).TotalHours >= 6;
     }
 
     // Saved times are written in the invariant culture, so a save outlives a change of the
@@ -616,7 +613,6 @@ public class Game : MonoBehaviour
         bool isNewDay = (DateTime.Now - lastPlayed).TotalHours >= 24 && (DateTime.Now - lastPlayed).TotalHours < 36;
         if(userData.dayPlayedInARow == 0)
         {
-            userData.dayPlayedInARow = 0;
             isNewDay = true;
         }
         if (userData.dayPlayedInARow >= 7 && isNewDay)
@@ -641,7 +637,7 @@ public class Game : MonoBehaviour
             }
         }
 
-        Debug.Log(string.Format("{0}", isNewDay));
+        Debug.Log(isNewDay);
 
         instance.weeklyReward.Show(userData.dayPlayedInARow, isNewDay, new TimeSpan(24,0,0) - (DateTime.Now - lastPlayed));
 
@@ -727,8 +723,7 @@ public class Game : MonoBehaviour
 
     public static Shape UnlockShape(int index)
     {
-        Shape s = shapes[index];
-        return UnlockShape(s);
+        return UnlockShape(shapes[index]);
     }
 
     public static bool IsShapeLocked(Shape shape)
