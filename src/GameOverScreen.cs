@@ -259,11 +259,11 @@ public class GameOverScreen : DUIPanel
         Flurry.Instance.LogEvent("Share_Event", new Dictionary<string, string>() { { "Share_Button_Pressed", " " } });
         if (Game.userData.endlessMode)
         {
-            shareContent = string.Format("OMG #ColorTrail is my new addiction! You gotta try it! colortrail.example @callazo");
+            shareContent = "OMG #ColorTrail is my new addiction! You gotta try it! colortrail.example @callazo";
         }
         else
         {
-            shareContent = string.Format("OMG #ColorTrail is my new addiction! You gotta try it! colortrail.example @callazo");
+            shareContent = "OMG #ColorTrail is my new addiction! You gotta try it! colortrail.example @callazo";
         }
 
         Debug.Log("sharecontent : " + shareContent);
