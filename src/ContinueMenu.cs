@@ -82,9 +82,9 @@ public class ContinueMenu : DUIPanel
         Game.Continue();
     }
 
-    public void StartCountDown(System.Action action, float speed = 0.66f)
+    public void StartCountDown(System.Action action, float stepDuration = 0.66f)
     {
-        parentCanvas.StartCoroutine(Countdown(3, action, speed));
+        parentCanvas.StartCoroutine(Countdown(3, action, stepDuration));
     }
 
     private void OnPayCoinsPressed()
